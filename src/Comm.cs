@@ -18,6 +18,7 @@ namespace RC
         public Comm(SerialPort sport)
         {
             sp1 = sport;
+            sp1.DataReceived += new SerialDataReceivedEventHandler(sp1_DataReceived);
         }
         public static bool IsHands; //握手
         public static int task; //任务  1为握手  2为通讯 3为FLASH 4 校时 5 注册基本信息 6 上载数据 7下载数据
@@ -555,6 +556,61 @@ namespace RC
 
     }
 
+
+        #region 接收数据
+        /// <summary>
+        /// 串口接收：收齐当前任务的应答且校验正确后置位该任务的标志
+        /// 应答 = 起始、设备号、命令、0x00、数据、校验（前面各字节和的低8位）
+        /// </summary>
+        private void sp1_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            byte[] data = new byte[sp1.BytesToRead];
+            sp1.Read(data, 0, data.Length);
+            received_count += data.Length;
+            lock (buffer)
+            {
+                buffer.AddRange(data);
+                byte command; //应答命令
+                int len = 5; //应答长度
+                switch (task)
+                {
+                    case 1: command = 0x0A; break;
+                    case 2: command = 0x06; len = 16; break;
+                    case 4: command = 0x07; break;
+                    case 5: command = 0x09; break;
+                    case 6: command = 0x01; len = 7; break;
+                    case 8: command = 0x0B; break;
+                    case 9: command = 0x08; break;
+                    default: return;
+                }
+                if (buffer.Count < len)
+                {
+                    return;
+                }
+                byte[] reply = buffer.GetRange(0, len).ToArray();
+                buffer.Clear();
+                int j = 0;
+                for (int i = 0; i < len - 1; i++)
+                {
+                    j = j + reply[i];
+                }
+                if (reply[2] != command || (byte)(j & 0x00FF) != reply[len - 1])
+                {
+                    return;
+                }
+                switch (task)
+                {
+                    case 1: IsHands = true; break;
+                    case 2: property = reply; isconnection = true; break;
+                    case 4: IsClock = true; break;
+                    case 5: IsUser = true; break;
+                    case 6: dataSum = reply[4] * 256 + reply[5]; IsDataSum = true; break;
+                    case 8: IsId = true; break;
+                    case 9: StopRecord = true; break;
+                }
+            }
+        }
+        #endregion
 
 		#region 数据表
 		/// <summary>

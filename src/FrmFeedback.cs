@@ -65,7 +65,8 @@ namespace RC
                 this.mM.Body = "feedback";
                 this.mM.IsBodyHtml = true;
 
-                System.Net.Mail.SmtpClient smp = new System.Net.Mail.SmtpClient("smtp.gmail.com");
+                // The host comes from system.net/mailSettings in the program's config.
+                System.Net.Mail.SmtpClient smp = new System.Net.Mail.SmtpClient();
                 smp.Port = 587;
                 smp.Credentials = new System.Net.NetworkCredential("feedback@mail.example", "<smtp-password>");
                 smp.EnableSsl = true;

@@ -9,6 +9,7 @@ namespace RC
     {
         private string logicalDrive;
         private PictureBox pic_Close;
+        private PictureBox pic_OK;
         private CheckBox chkRemind;
         private Label lb_SelectPath;
         private ComboBox cboDrive;
@@ -78,7 +79,9 @@ namespace RC
             this.lb_SelectPath = new System.Windows.Forms.Label();
             this.cboDrive = new System.Windows.Forms.ComboBox();
             this.pic_Close = new System.Windows.Forms.PictureBox();
+            this.pic_OK = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.pic_Close)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pic_OK)).BeginInit();
             this.SuspendLayout();
             // 
             // chkRemind
@@ -123,12 +126,26 @@ namespace RC
             this.pic_Close.TabStop = false;
             this.pic_Close.Click += new System.EventHandler(this.pic_Close_Click);
             // 
+            // pic_OK
+            // 
+            this.pic_OK.Image = global::RC.Properties.Resources.EN_SaveSmall1;
+            this.pic_OK.Location = new System.Drawing.Point(240, 50);
+            this.pic_OK.Name = "pic_OK";
+            this.pic_OK.Size = new System.Drawing.Size(54, 54);
+            this.pic_OK.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pic_OK.TabIndex = 17;
+            this.pic_OK.TabStop = false;
+            this.pic_OK.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.pic_OK.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
+            this.pic_OK.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_OK_MouseUp);
+            // 
             // FrmSavePath
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.AppWorkspace;
             this.ClientSize = new System.Drawing.Size(333, 121);
+            this.Controls.Add(this.pic_OK);
             this.Controls.Add(this.pic_Close);
             this.Controls.Add(this.chkRemind);
             this.Controls.Add(this.lb_SelectPath);
@@ -139,6 +156,7 @@ namespace RC
             this.Text = "FrmSavePath";
             this.Load += new System.EventHandler(this.FrmSavePath_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pic_Close)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pic_OK)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
