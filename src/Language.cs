@@ -42,7 +42,7 @@ namespace RC
         public static string LNG_Temperature = "Temperature";
         public static string LNG_URL = "URL:";
         public static string LNG_UploadFaild = "Upload failed.";
-        public static string LNG_VersionDescription = "Product: Temperature Data Logger";
+        public static string LNG_VersionDescription = "Product: RC";
         public static string LNG_VersionNumber = "Version: 1.0";
     }
 }

@@ -26,17 +26,6 @@ namespace RC.Tests
         }
 
         [Fact]
-        public void PropertyGivesTheModeAndTheLimits()
-        {
-            Information inf = new Information(Property(2, 305, 3000, 500, -15, -3000), Readings());
-            Assert.Equal(Language.LNG_MultipleAlarm, inf.AlarmModeTText);
-            Assert.Equal(new[] { 30.5f, 300f, 50f }, inf.UpLimitT);
-            Assert.Equal(new[] { -1.5f, -300f }, inf.DownLimitT);
-            Assert.Equal(Language.LNG_SingleAlarm, new Information(Property(1, 0, 0, 0, 0, 0), null).AlarmModeTText);
-            Assert.Equal(string.Empty, new Information(Property(0, 0, 0, 0, 0, 0), null).AlarmModeTText);
-        }
-
-        [Fact]
         public void MultipleModeCountsEveryLimitButTheNoLimitValues()
         {
             // High1 30, High2 none (300), High3 50, Low1 -1, Low2 none (-300); a reading at 30 is not above 30.

@@ -1,4 +1,3 @@
-extern alias rc;
 using System;
 using System.Windows.Forms;
 using Xunit;
@@ -113,12 +112,15 @@ namespace RC.Tests
         }
 
         [Fact]
-        public void WithNoLoggerAtThePortTheHandshakeFails()
+        public void WithNoLoggerAtThePortConnectFails()
         {
-            Comm comm = new Comm(new rc::System.IO.Ports.SerialPort("/dev/null"));
-            bool result = true;
-            Assert.Equal(new[] { Language.LNG_ConncetionFaild }, Ui.Boxes(() => result = comm.ShakeHands()));
-            Assert.False(result);
+            FrmMain main = Ui.Show(new FrmMain());
+            Ui.Get<TextBox>(main, "txt_Port").Text = "/dev/null";   // opens, but nothing answers
+            Assert.Equal(new[] { Language.LNG_ConncetionFaild },
+                Ui.Boxes(() => Ui.Get<Button>(main, "btn_Connect").PerformClick()));
+            Assert.Equal(Language.LNG_ConncetionFaild, Status(main));
+            Assert.False(Ui.Get<Button>(main, "btn_Clock").Enabled);
+            main.Close();
         }
     }
 }
