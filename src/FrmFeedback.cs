@@ -232,6 +232,8 @@ namespace RC
         PictureBox pnl_Tool;
         //右上角关闭图片与panle
         PictureBox pic_Close;
+        //右上角最小化图片
+        PictureBox pic_Min;
         Panel pnl_Title;
         Panel panel1;
         SplitContainer sc_Bottom;
@@ -267,6 +269,7 @@ namespace RC
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.pnl_Title = new System.Windows.Forms.Panel();
             this.pic_Close = new System.Windows.Forms.PictureBox();
+            this.pic_Min = new System.Windows.Forms.PictureBox();
             this.pnl_FeedbackInf = new System.Windows.Forms.Panel();
             this.txt_Proposal = new System.Windows.Forms.TextBox();
             this.txt_Product1 = new System.Windows.Forms.TextBox();
@@ -295,6 +298,7 @@ namespace RC
             this.splitContainer2.SuspendLayout();
             this.pnl_Title.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pic_Close)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pic_Min)).BeginInit();
             this.pnl_FeedbackInf.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -395,6 +399,7 @@ namespace RC
             // pnl_Title
             // 
             this.pnl_Title.Controls.Add(this.pic_Close);
+            this.pnl_Title.Controls.Add(this.pic_Min);
             this.pnl_Title.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnl_Title.Location = new System.Drawing.Point(0, 0);
             this.pnl_Title.Name = "pnl_Title";
@@ -415,6 +420,19 @@ namespace RC
             this.pic_Close.Click += new System.EventHandler(this.pic_Close_Click);
             this.pic_Close.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_Close_MouseDown);
             this.pic_Close.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_Close_MouseUp);
+            // 
+            // pic_Min
+            // 
+            this.pic_Min.Image = global::RC.Properties.Resources.Min1;
+            this.pic_Min.Location = new System.Drawing.Point(852, 2);
+            this.pic_Min.Name = "pic_Min";
+            this.pic_Min.Size = new System.Drawing.Size(23, 24);
+            this.pic_Min.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pic_Min.TabIndex = 1;
+            this.pic_Min.TabStop = false;
+            this.pic_Min.Click += new System.EventHandler(this.pic_Min_Click);
+            this.pic_Min.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_Min_MouseDown);
+            this.pic_Min.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_Min_MouseUp);
             // 
             // pnl_FeedbackInf
             // 
@@ -773,6 +791,7 @@ namespace RC
             this.pnl_Title.ResumeLayout(false);
             this.pnl_Title.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pic_Close)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pic_Min)).EndInit();
             this.pnl_FeedbackInf.ResumeLayout(false);
             this.pnl_FeedbackInf.PerformLayout();
             this.ResumeLayout(false);

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -68,19 +69,54 @@ namespace RC.Tests
             }
         }
 
+        static FrmFeedback OpenFromMain(FrmMain main)
+        {
+            Ui.Click(Ui.Get<Button>(main, "btn_Feedback"));
+            Assert.False(main.Visible);
+            return Application.OpenForms.OfType<FrmFeedback>().Last();
+        }
+
         [Fact]
         public void HomeReturnsToTheMainWindowAndCloses()
         {
             FrmMain main = Ui.Show(new FrmMain());
-            Ui.Click(Ui.Get<Button>(main, "btn_Feedback"));
-            Assert.False(main.Visible);
-            FrmFeedback frm = Application.OpenForms.OfType<FrmFeedback>().Last();
+            FrmFeedback frm = OpenFromMain(main);
 
             Ui.Click(Ui.Get<PictureBox>(frm, "pic_Home"));
 
             Assert.True(main.Visible);
             Assert.True(frm.IsDisposed);
             main.Close();
+        }
+
+        [Fact]
+        public void MinimisePictureMinimisesThePage()
+        {
+            // Minimising is the window manager's work, and bare Xvfb has none. Mono reads the state from
+            // _NET_WM_STATE, which twm does not set: Debian's openbox runs for this test.
+            Process wm = Process.Start("openbox");
+            try
+            {
+                FrmMain main = Ui.Show(new FrmMain());
+                FrmFeedback frm = OpenFromMain(main);
+
+                // Clicked again until openbox, still starting, takes the request.
+                for (int i = 0; i < 50 && frm.WindowState != FormWindowState.Minimized; i++)
+                {
+                    Ui.Click(Ui.Get<PictureBox>(frm, "pic_Min"));
+                    Thread.Sleep(100);
+                    Application.DoEvents();
+                }
+
+                Assert.Equal(FormWindowState.Minimized, frm.WindowState);
+                frm.Close();
+                main.Close();
+            }
+            finally
+            {
+                wm.Kill();
+                wm.WaitForExit();
+            }
         }
 
         [Fact]
