@@ -221,8 +221,9 @@ namespace RC
                     int j = 0;
                     int ss = 0;
                     int sss = 0;
-                    ss = (DateTime.Now.Year / 256);
-                    sss = (DateTime.Now.Year % 256);
+                    DateTime now = DateTime.Now;
+                    ss = (now.Year / 256);
+                    sss = (now.Year % 256);
 
                     inbuf[0] = 0x33;//起始
                     inbuf[1] = property[1];//设备号
@@ -230,11 +231,11 @@ namespace RC
                     inbuf[3] = 0x00;//时间高
                     inbuf[4] = (byte)ss;
                     inbuf[5] = (byte)sss;
-                    inbuf[6] = (byte)(DateTime.Now.Month);
-                    inbuf[7] = (byte)(DateTime.Now.Day);
-                    inbuf[8] = (byte)(DateTime.Now.Hour);
-                    inbuf[9] = (byte)(DateTime.Now.Minute);
-                    inbuf[10] = (byte)(DateTime.Now.Second);
+                    inbuf[6] = (byte)(now.Month);
+                    inbuf[7] = (byte)(now.Day);
+                    inbuf[8] = (byte)(now.Hour);
+                    inbuf[9] = (byte)(now.Minute);
+                    inbuf[10] = (byte)(now.Second);
                     sp1.DtrEnable = false;
                     for (int i = 0; i < inbuf.Length; i++)
                     {
@@ -304,7 +305,7 @@ namespace RC
                     inbuf[3] = 0x00;//时间高
 
                     byte[] b = System.Text.Encoding.GetEncoding(0).GetBytes(userid);
-                    for (int i = 0; i < b.Length; i++)
+                    for (int i = 0; i < b.Length && i < 10; i++)
                     {
                         inbuf[i + 4] = b[i];
                     }
@@ -373,7 +374,7 @@ namespace RC
                     inbuf[2] = 9;//时间低
                     inbuf[3] = 0x00;//时间高
                     byte[] b = System.Text.Encoding.GetEncoding(0).GetBytes(strUser);
-                    for (int i = 0; i < b.Length; i++)
+                    for (int i = 0; i < b.Length && i < 100; i++)
                     {
                         inbuf[i + 4] = b[i];
                     }

@@ -201,13 +201,13 @@ namespace RC
                     if (TXT.SelectionStart == 0 && !(TXT.Text.StartsWith("-"))) { e.Handled = false; } break;
                 case (char)46:
                     // A dot needs a digit before it and may appear once.
-                    if (TXT.Text != string.Empty && TXT.Text != "-" && !(TXT.Text.Contains("."))) { e.Handled = false; } break;
+                    if (TXT.Text != string.Empty && TXT.Text != "-" && !(TXT.Text.Contains(".")) && System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ".") { e.Handled = false; } break;
                 case (char)48:
                     if (TXT.Text == "0" && TXT.Text == "-0") { e.Handled = true; } break;
                 case (char)44:
                     // A comma is allowed under the same rule as the dot, and only when neither
                     // separator is present yet.
-                    if (TXT.Text != string.Empty && TXT.Text != "-" && !(TXT.Text.Contains(".")) && !(TXT.Text.Contains(",")))
+                    if (TXT.Text != string.Empty && TXT.Text != "-" && !(TXT.Text.Contains(".")) && !(TXT.Text.Contains(",")) && System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",")
                     { e.Handled = false; } break;
             }
         }

@@ -67,6 +67,12 @@ namespace RC.Tests
                 Assert.Equal(new[] { Language.LNG_IDSetSuccess },
                     Ui.Boxes(() => Ui.Get<Button>(main, "btn_Id").PerformClick()));
                 Assert.Contains("'id': 'RC-0042'", logger.Output);
+
+                // The logger holds 10 bytes of ID: a longer one is cut there, its checksum kept.
+                Ui.Get<TextBox>(main, "txt_Id").Text = "RC-0042-COLD";
+                Assert.Equal(new[] { Language.LNG_IDSetSuccess },
+                    Ui.Boxes(() => Ui.Get<Button>(main, "btn_Id").PerformClick()));
+                Assert.Contains("'id': 'RC-0042-CO'", logger.Output);
                 main.Close();
             }
         }
@@ -81,6 +87,12 @@ namespace RC.Tests
                 Assert.Equal(new[] { Language.LNG_InformationSuccess },
                     Ui.Boxes(() => Ui.Get<Button>(main, "btn_User").PerformClick()));
                 Assert.Contains("'user': 'Cold room 3, Line A'", logger.Output);
+
+                // The logger holds 100 bytes of user text: a longer one is cut there, its checksum kept.
+                Ui.Get<TextBox>(main, "txt_User").Text = new string('x', 99) + "yz";
+                Assert.Equal(new[] { Language.LNG_InformationSuccess },
+                    Ui.Boxes(() => Ui.Get<Button>(main, "btn_User").PerformClick()));
+                Assert.Contains("'user': '" + new string('x', 99) + "y'", logger.Output);
                 main.Close();
             }
         }

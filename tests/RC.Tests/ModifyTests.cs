@@ -1,4 +1,7 @@
 using System.Data;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +24,17 @@ namespace RC.Tests
         static void Type(Form frm, string box, string text)
         {
             Ui.Get<TextBox>(frm, box).Text = text;
+        }
+
+        /// <summary>Presses the keys in the box; each that its KeyPress handlers pass is typed.</summary>
+        static void Press(TextBox box, string keys)
+        {
+            foreach (char key in keys)
+            {
+                KeyPressEventArgs e = new KeyPressEventArgs(key);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { e });
+                if (!e.Handled) box.AppendText(key.ToString());
+            }
         }
 
         static System.Collections.Generic.List<string> Save(Form frm)
@@ -82,6 +96,33 @@ namespace RC.Tests
             Assert.Equal(new[] { 1, 0 }, inf.DownAlarmCount);
             Assert.Equal(1, raised);
             Assert.True(frm.IsDisposed);
+        }
+
+        [Fact]
+        public void OnlyTheCulturesDecimalSeparatorCanBeTyped()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                foreach (string name in new[] { "en-US", "de-DE" })
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+                    string separator = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+                    FrmModify frm = Open(1, 250, 3000, 3000, 0, -3000);
+                    TextBox box = Ui.Get<TextBox>(frm, "txt_AlarmDown2");
+
+                    // The other separator would be parsed as a thousands separator: 1,5 as 15 in en-US.
+                    box.Text = "";
+                    Press(box, separator == "." ? "1,5" : "1.5");
+                    Assert.Equal("15", box.Text);
+
+                    box.Text = "";
+                    Press(box, "1" + separator + "5");
+                    Assert.Empty(Save(frm));
+                    Assert.Equal(1.5f, Communal.DicInformation[0].DownLimitT[0]);
+                }
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]
