@@ -219,18 +219,14 @@ namespace RC
                     }
                     byte[] inbuf = new byte[12];
                     int j = 0;
-                    int ss = 0;
-                    int sss = 0;
                     DateTime now = DateTime.Now;
-                    ss = (now.Year / 256);
-                    sss = (now.Year % 256);
 
                     inbuf[0] = 0x33;//起始
                     inbuf[1] = property[1];//设备号
                     inbuf[2] = 0x07;//时间低
                     inbuf[3] = 0x00;//时间高
-                    inbuf[4] = (byte)ss;
-                    inbuf[5] = (byte)sss;
+                    inbuf[4] = (byte)(now.Year / 256);
+                    inbuf[5] = (byte)(now.Year % 256);
                     inbuf[6] = (byte)(now.Month);
                     inbuf[7] = (byte)(now.Day);
                     inbuf[8] = (byte)(now.Hour);
@@ -439,10 +435,6 @@ namespace RC
                     }
                     byte[] inbuf = new byte[5];
                     int j = 0;
-                    int ss = 0;
-                    int sss = 0;
-                    ss = (DateTime.Now.Year / 256);
-                    sss = (DateTime.Now.Year % 256);
 
                     inbuf[0] = 0x33;//起始
                     inbuf[1] = property[1];//设备号
