@@ -40,7 +40,7 @@ namespace RC
         {
             this.Close();
         }
-        private void pictureBox1_Click(object sender, EventArgs e)
+        private void pic_OK_Click(object sender, EventArgs e)
         {
             // A checked box turns the dialog off for later; unchecked keeps showing it.
             if (chkRemind.CheckState == CheckState.Checked)
@@ -57,7 +57,7 @@ namespace RC
             Communal.savePath = logicalDrive + Language.LNG_LOG;
             this.Close();
         }
-        private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
+        private void pic_OK_MouseDown(object sender, MouseEventArgs e)
         {
         }
         private void pic_OK_MouseUp(object sender, MouseEventArgs e)
@@ -135,8 +135,8 @@ namespace RC
             this.pic_OK.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.pic_OK.TabIndex = 17;
             this.pic_OK.TabStop = false;
-            this.pic_OK.Click += new System.EventHandler(this.pictureBox1_Click);
-            this.pic_OK.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pictureBox1_MouseDown);
+            this.pic_OK.Click += new System.EventHandler(this.pic_OK_Click);
+            this.pic_OK.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_OK_MouseDown);
             this.pic_OK.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pic_OK_MouseUp);
             // 
             // FrmSavePath
